@@ -747,6 +747,8 @@ public class CardsLogic : MonoBehaviour {
 			startedPlayer = 1;
 			player1CardsOn = false;
 		GamePlay.gameStart = true;
+		tempBool = true;
+		gameplayObj.EnableCardforFirstTurn ();
 		if (SaveForNextHand.mood == 3) {
 
 			player3Hand1.SetActive(true);player3Hand2.SetActive(true);
@@ -932,7 +934,7 @@ public class CardsLogic : MonoBehaviour {
 		// step is the trump chooser if player 1 won, or else play starts. This reuses timer from
 		// the bidding countdown. Auction and pair modes wait while player 1's panel is open.
 		if (SaveForNextHand.mood == 3) {
-			if (P2PassText.activeSelf || P3PassText.activeSelf || P4PassText.activeSelf || P1PassText.activeSelf) {
+			if (P2PassText.activeSelf || P3PassText.activeSelf || P4PassText.activeSelf || P1PassText.activeSelf || isPassTextPlaced) {
 				if (!IsPairPanelOn && isPassTextPlaced) {
 					timer += Time.deltaTime;
 					if (timer > _timer_time + 0.2f) {
@@ -956,7 +958,7 @@ public class CardsLogic : MonoBehaviour {
 				}
 			}
 		} else if (SaveForNextHand.mood == 2) {
-			if (P2PassText.activeSelf || P3PassText.activeSelf || P4PassText.activeSelf || P1PassText.activeSelf) {
+			if (P2PassText.activeSelf || P3PassText.activeSelf || P4PassText.activeSelf || P1PassText.activeSelf || isPassTextPlaced) {
 				if (!IsAuctionPanelOn && isPassTextPlaced) {
 					timer += Time.deltaTime;
 					if (timer > _timer_time + 0.2f) {
@@ -1057,6 +1059,7 @@ public class CardsLogic : MonoBehaviour {
 		} else {
 			player1Bid = 4;
 			BiggestGreater = 1;
+			disableCards (26, 38);
 		}
 	}
 

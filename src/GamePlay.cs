@@ -1014,10 +1014,12 @@ public class GamePlay : MonoBehaviour
         {
             PlayerPrefs.SetInt("WinGames", (PlayerPrefs.GetInt("WinGames")) + 1);
             Debug.Log("winGames " + PlayerPrefs.GetInt("WinGames"));
+            saveStats(true);
         }
         else
         {
             PlayerPrefs.SetInt("WinGames", (PlayerPrefs.GetInt("WinGames")));
+            saveStats(false);
 
         }
         // Win rate in percent, computed after TotalGames has gone up, so the divisor is at least
@@ -1866,13 +1868,13 @@ public class GamePlay : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets which cards the human may use to lead. Once the rung has been played, any card is
-    /// allowed. Until then, the rung's block of 13 deck indices is passed to disableC. Mood 1
-    /// always uses 26 to 38.
+    /// Sets which cards the human may use to lead. Once the rung has been played, or when only rung
+    /// cards are left, any card is allowed. Until then, the rung's block of 13 deck indices is
+    /// passed to disableC. Mood 1 always uses 26 to 38.
     /// </summary>
     public void EnableCardforFirstTurn()
     {
-        if (rungOnHai == true)
+        if (rungOnHai == true || onlyRungLeft(cardsLogicObj.p1))
         {
             for (int i = 0; i < cardsLogicObj.player1Hand1.transform.childCount; i++)
             {
@@ -1912,7 +1914,7 @@ public class GamePlay : MonoBehaviour
     }
     public void EnableCardforFirstTurnforPlayer3()
     {
-        if (rungOnHai == true)
+        if (rungOnHai == true || onlyRungLeft(cardsLogicObj.p3))
         {
             for (int i = 0; i < cardsLogicObj.player3Hand1.transform.childCount; i++)
             {
@@ -3101,14 +3103,27 @@ public class GamePlay : MonoBehaviour
         }
         return lSN;
     }
+    bool onlyRungLeft(Player p)
+    {
+        p.suitCardCalculator();
+        bool onlyRung = only_color_suit_left(p) != -1;
+        p.ClubCount = 0;
+        p.DiamondCount = 0;
+        p.HeartCount = 0;
+        p.SpadesCount = 0;
+        return onlyRung;
+    }
     public void saveStats(bool Win_Status)
     {
+        string key = Win_Status ? "GamesWon" : "GamesLost";
+        PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key) + 1);
     }
     public void Back_To_Menu()
     {
         // NeverDestroy keeps scores and hand state between scenes, so it is destroyed here so that
         // a later game starts fresh.
         Destroy(GameObject.Find("NeverDestroy"));
+        Time.timeScale = 1;
         Application.LoadLevel("Start");
     }
     public void Sound_Manipulation()

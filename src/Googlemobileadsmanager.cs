@@ -66,6 +66,7 @@ public class Googlemobileadsmanager : MonoBehaviour {
 
         RequestRewardedVideo();
         RequestInterstitial();
+        RequestNewBanner();
 
       
 

@@ -26,6 +26,7 @@ public class SceneChanging : MonoBehaviour
 	public Text total_games, Games_won, Games_Lost;
 	public void Start()
 	{
+		zebra = camera.GetComponent<AudioSource>();
 		// Copies the persisted avatar and name onto this scene's UI. The copy at sibling index 1
 		// (avatar) or 6 (name) is then destroyed, which leaves a single instance.
 		if(profilePic)
@@ -128,7 +129,6 @@ public class SceneChanging : MonoBehaviour
 
 	public void Options()
 	{
-		// zebra is never assigned here, so this relies on it being set some other way before use.
 		if(!zebra.mute)
 		{ 
 			Debug.Log("audio.mute == false");
@@ -168,6 +168,9 @@ public class SceneChanging : MonoBehaviour
 
 	public void showStats()
 	{
+		total_games.text = totalGames.ToString();
+		Games_won.text = GamesWon.ToString();
+		Games_Lost.text = GamesLost.ToString();
 	}
 
 	public void HowToPlay()
@@ -189,6 +192,8 @@ public class SceneChanging : MonoBehaviour
 
     public void Multiplayer()
 	{
+		Main_Menu.SetActive(false);
+		Multiplayer_menu.SetActive(true);
 	}
 
 	public void Login_as_guest()
@@ -227,6 +232,8 @@ public class SceneChanging : MonoBehaviour
 
 	public void Back_From_Multiplayer()
 	{
+		Multiplayer_menu.SetActive(false);
+		Main_Menu.SetActive(true);
 	}
 
 	public void Stats()

@@ -16,9 +16,7 @@ public class kurallar : MonoBehaviour {
     public void Load(int value)
 
     {
-       
-     
-
+        SceneManager.LoadScene(value);
     }
     public void Info()
     {
