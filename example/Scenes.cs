@@ -85,11 +85,12 @@ public static class Scenes
         GameObject canvas = Go("Canvas");
         GameObject main = Go("Main_Menu", canvas);
 
-        // Coin holder and ad manager share one kept object (GlobleVariables keeps it across loads).
+        // Coin holder and ad manager share one kept object (GlobleVariables keeps it across loads),
+        // with the coin bar and in-app panel it shows in every scene.
         GameObject globals = Go("GlobleVariables");
         GlobleVariables gv = globals.AddComponent<GlobleVariables>();
-        gv.CoinText = Txt("CoinText", main);
-        gv.InAppPanel = Off(Go("InAppPanel", canvas));
+        gv.CoinText = Txt("CoinText", globals);
+        gv.InAppPanel = Off(Go("InAppPanel", globals));
         globals.AddComponent<Googlemobileadsmanager>();
 
         // SaveForNextHand on NeverDestroy; its UI lives in the menu, not under NeverDestroy.
