@@ -996,7 +996,7 @@ public class GamePlay : MonoBehaviour
             else
                 cardsLogicObj.scores[6].text = "   " + PlayerPrefs.GetString("PlayerName2");
             if (PlayerPrefs.GetString("PlayerName3") == string.Empty)
-                cardsLogicObj.scores[7].text = "   Hatice";
+                cardsLogicObj.scores[7].text = "   Ece";
             else
                 cardsLogicObj.scores[7].text = "   " + PlayerPrefs.GetString("PlayerName3");
         }
@@ -1184,7 +1184,7 @@ public class GamePlay : MonoBehaviour
                             // than the one before it.
                             LevelGridScript.rechedLevelNumber=LevelGridScript.rechedLevelNumber+1;
                         }
-                        LevelNumberText.text = "level " + (LevelGridScript.lastLevelNumber + 1);
+                        LevelNumberText.text = "level " + LevelGridScript.lastLevelNumber;
 
                        
 
