@@ -162,7 +162,7 @@ public static class Scenes
         k.info_gameobject = rules;
         Btn("RulesInfo", main, k.Info);
         Txt("RulesText", rules, "Rules");
-        for (int r = 0; r < 3; r++)
+        for (int r = 0; r < 2; r++)
         {
             int index = r;
             Btn("Rules " + index, rules, () => k.Load(index));

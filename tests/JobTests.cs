@@ -322,9 +322,11 @@ public class JobTests
         Engine.Frame(1 / 30f);
         Assert.Equal("Splash", Engine.SceneName);
         Run("wait 3", "click RulesInfo");
-        Press("Rules 2");
+        GameObject menu = GameObject.Find("Main_Menu");
+        Press("Rules 1");
         Engine.Frame(1 / 30f);
-        Assert.Equal("batak 1", Engine.SceneName);
+        Assert.Equal("Start", Engine.SceneName);
+        Assert.True(menu == null && GameObject.Find("Main_Menu") != null);
     }
 
     [Fact]
