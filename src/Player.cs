@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// One seat at the table: its hand in deal order (grouped by suit code), the suit counts the

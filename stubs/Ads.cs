@@ -23,12 +23,10 @@ namespace GoogleMobileAds.Api
 
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public string Message { get; set; }
     }
 
     public class Reward : EventArgs
     {
-        public string Type { get; set; }
         public double Amount { get; set; }
     }
 
@@ -133,7 +131,7 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Debug.Log("Ad shown: rewarded video");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
-            OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 50 });
+            OnAdRewarded?.Invoke(this, new Reward { Amount = 50 });
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

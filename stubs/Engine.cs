@@ -180,7 +180,6 @@ namespace UnityEngine
         internal static void Keep(Object target)
         {
             GameObject go = target as GameObject;
-            if (ReferenceEquals(go, null) && target is Component c) go = c.go;
             if (Object.IsNull(go)) return;
             if (go.transform.parent != null)
             {
@@ -239,13 +238,7 @@ namespace UnityEngine
 
         internal static T Instantiate<T>(T original) where T : Object
         {
-            if (original is GameObject g) return (T)(Object)CloneTree(g);
-            if (original is Component c)
-            {
-                GameObject clone = CloneTree(c.go);
-                return (T)(Object)clone.components[c.go.components.IndexOf(c)];
-            }
-            throw new ArgumentException("Instantiate: only GameObjects and components can be cloned here");
+            return (T)(Object)CloneTree(original as GameObject);
         }
 
         static GameObject CloneTree(GameObject src)

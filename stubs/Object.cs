@@ -109,7 +109,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go == null ? null : go.transform; } }
         public override string name { get { return go == null ? null : go.name; } set { if (go != null) go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
 
@@ -190,25 +189,17 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
 
         // Parent's position plus localPosition (no rotation or scale).
-        public Vector3 position
-        {
-            get { return parentT == null ? localPosition : parentT.position + localPosition; }
-            set { localPosition = parentT == null ? value : value - parentT.position; }
-        }
+        public Vector3 position { get { return parentT == null ? localPosition : parentT.position + localPosition; } }
 
         public Transform parent { get { return parentT; } set { SetParent(value); } }
 
         // Keeps localPosition.
-        public void SetParent(Transform p) { SetParent(p, false); }
-
-        public void SetParent(Transform p, bool worldPositionStays)
+        public void SetParent(Transform p)
         {
             if (ReferenceEquals(p, parentT)) return;
-            Vector3 world = position;
             if (parentT != null) parentT.children.Remove(this);
             parentT = p;
             if (p != null) p.children.Add(this);
-            if (worldPositionStays) position = world;
             Engine.SyncTree(go);
         }
 
@@ -220,18 +211,7 @@ namespace UnityEngine
             return children[index];
         }
 
-        public int GetSiblingIndex()
-        {
-            if (parentT != null) return parentT.children.IndexOf(this);
-            int i = 0;
-            foreach (GameObject o in Engine.objects)
-            {
-                if (o.destroyed || o.transform.parentT != null || o.keep != go.keep) continue;
-                if (o == go) return i;
-                i++;
-            }
-            return 0;
-        }
+        public int GetSiblingIndex() { return parentT.children.IndexOf(this); }
 
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
     }

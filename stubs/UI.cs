@@ -49,7 +49,6 @@ namespace UnityEngine.UI
                 if (imageValue == null) imageValue = gameObject.GetComponent<Image>() ?? gameObject.AddComponent<Image>();
                 return imageValue;
             }
-            set { imageValue = value; }
         }
         public bool interactable { get; set; } = true;
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
@@ -64,7 +63,6 @@ namespace UnityEngine.UI
 
     public class Slider : Behaviour
     {
-        public float value { get; set; }
     }
 
     public class InputField : Behaviour
