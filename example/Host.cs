@@ -14,7 +14,7 @@ using UnityEngine.UI;
 public static class Host
 {
     const float Dt = 1f / 30f;
-    const float Settle = 3f;
+    const float Settle = 1.5f;
 
     /// <summary>Starts the program afresh: engine, seed, prefs file, build list, splash scene.</summary>
     public static void Start(int seed, string prefsFile)
@@ -31,7 +31,7 @@ public static class Host
         Frames(1);
     }
 
-    /// <summary>Runs one command, then 3 s of frames (or S for `wait S`), and returns the screen.</summary>
+    /// <summary>Runs one command, then 1.5 s of frames (or S for `wait S`), and returns the screen.</summary>
     public static string Run(string command)
     {
         string[] w = (command ?? "").Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);

@@ -483,7 +483,11 @@ public static class Scenes
         Off(cl.GameEndPair);
 
         // Table buttons, pause menu, quit menu.
-        Btn("Redeal", hud, cl.passbid);
+        RedealOffer offer = hud.AddComponent<RedealOffer>();
+        offer.redeal = Off(Btn("Redeal", hud, cl.passbid).gameObject);
+        offer.table = table;
+        offer.trumpPanel = cl.rungsS;
+        offer.deal = cl.Blanckcards[0];
         Btn("Pause", hud, gp.pause);
         Btn("QuitMenu", hud, gp.quitMenu);
         gp.audio_button = Btn("Sound", hud, gp.Sound_Manipulation);
@@ -519,5 +523,20 @@ public static class Scenes
         Btn("QuitCancel", gp.quitmenu, gp.quitCancel);
         Btn("BackToMenu", gp.quitmenu, gp.Back_To_Menu);
         Off(gp.quitmenu);
+    }
+}
+
+/// <summary>
+/// The scene's own rule for the Redeal button: shown only while seat 1 is about to lead the hand's
+/// first trick, after the bidding and the trump pick, and not while the deal animation runs.
+/// </summary>
+public class RedealOffer : MonoBehaviour
+{
+    public GameObject redeal, table, trumpPanel, deal;
+
+    void Update()
+    {
+        redeal.SetActive(CardsLogic.tempBool && GamePlay.gameStart && CardsLogic.startPlayer == 1
+            && table.transform.childCount == 0 && !trumpPanel.activeSelf && !deal.activeSelf);
     }
 }

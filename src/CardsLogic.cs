@@ -731,6 +731,7 @@ public class CardsLogic : MonoBehaviour {
 	/// mode, player 3's hand rows are shown and its name and trick count are hidden.
 	/// </summary>
 	public IEnumerator AutionAinmation(){
+		GamePlay.gameStart = false;
 		Blanckcards [0].SetActive (true);
 		Blanckcards [1].SetActive (true);
 		Blanckcards [2].SetActive (true);
@@ -747,8 +748,6 @@ public class CardsLogic : MonoBehaviour {
 			startedPlayer = 1;
 			player1CardsOn = false;
 		GamePlay.gameStart = true;
-		tempBool = true;
-		gameplayObj.EnableCardforFirstTurn ();
 		if (SaveForNextHand.mood == 3) {
 
 			player3Hand1.SetActive(true);player3Hand2.SetActive(true);

@@ -669,14 +669,13 @@ public class GamePlay : MonoBehaviour
             Debug.Log("----- p2 = " + cardsLogicObj.p2.tricks_won);
             Debug.Log("----- p3 = " + cardsLogicObj.p3.tricks_won);
             Debug.Log("----- p4 = " + cardsLogicObj.p4.tricks_won);
-            // A positive bid that falls short scores a negative amount. p1 and p2 lose the bid
-            // itself, while p3 and p4 lose ten times the bid. A bid that is met keeps the score
-            // built up trick by trick.
+            // A positive bid that falls short scores ten times the bid, negative. A bid that is
+            // met keeps the score built up trick by trick.
             if (cardsLogicObj.player1Bid > 0)
             {
                 if (cardsLogicObj.p1.tricks_won < cardsLogicObj.player1Bid)
                 {
-                    cardsLogicObj.p1.score = cardsLogicObj.player1Bid * -1;
+                    cardsLogicObj.p1.score = cardsLogicObj.player1Bid * -10;
                 }
 
             }
@@ -695,7 +694,7 @@ public class GamePlay : MonoBehaviour
             {
                 if (cardsLogicObj.p2.tricks_won < cardsLogicObj.player2Bid)
                 {
-                    cardsLogicObj.p2.score = cardsLogicObj.player2Bid * -1;
+                    cardsLogicObj.p2.score = cardsLogicObj.player2Bid * -10;
                 }
 
             }
@@ -1079,7 +1078,7 @@ public class GamePlay : MonoBehaviour
                     // strictly higher than each opponent's.
                     if (cardsLogicObj.p1.tricks_won >= cardsLogicObj.player1Bid && cardsLogicObj.player1Bid > cardsLogicObj.player2Bid && cardsLogicObj.player1Bid > cardsLogicObj.player3Bid && cardsLogicObj.player1Bid > cardsLogicObj.player4Bid)
                     {
-                        cardsLogicObj.handsNonInteractable(2, (CardsLogic.startedPlayer + "+"));
+                        cardsLogicObj.handsNonInteractable(2, ("" + "+"));
                         GlobleVariables.Instance.Coins= GlobleVariables.Instance.Coins + 20;
                         
                     }

@@ -132,9 +132,7 @@ public class SceneChanging : MonoBehaviour
 		if(!zebra.mute)
 		{ 
 			Debug.Log("audio.mute == false");
-			// Stores 1 when muting, which is the reverse of SaveForNextHand, where 1 means sound
-			// on.
-			PlayerPrefs.SetInt("audio",1);
+			PlayerPrefs.SetInt("audio",0);
 			zebra.mute = true;
 			soundButton.image.overrideSprite = soundOf;
 		}
@@ -142,7 +140,7 @@ public class SceneChanging : MonoBehaviour
 		{
 			Debug.Log("audio.mute == true");
 			zebra.mute = false;
-			PlayerPrefs.SetInt("audio",0);
+			PlayerPrefs.SetInt("audio",1);
 			soundButton.image.overrideSprite = soundOn;
 		}
 	}

@@ -26,11 +26,13 @@ static class G
         return screen;
     }
 
-    /// <summary>Opens a game of the mode from the menu and runs the commands.</summary>
+    /// <summary>Opens a game of the mode from the menu and runs the commands, 3 s apart.</summary>
     public static string Game(int mode, params string[] commands)
     {
-        Run("wait 3", "click Mode " + mode);
-        return Run(commands);
+        Run("wait 3", "click Mode " + mode, "wait 1.5");
+        foreach (string c in commands)
+            Run(c, "wait 1.5");
+        return Host.Screen();
     }
 
     /// <summary>Presses a shown button as the host does, without running frames after it.</summary>

@@ -217,12 +217,13 @@ public class JobTests
         for (int i = 0; i < 4; i++)
         {
             int b = bids[i], t = seats[i].tricks_won;
-            int score = b == 0 ? (t == 0 ? 50 : -50) : t < b ? -b * (i < 2 ? 1 : 10) : 10 * b + t - b;
+            int score = b == 0 ? (t == 0 ? 50 : -50) : t < b ? -b * 10 : 10 * b + t - b;
             Assert.Contains("Score " + (i + 1) + ": " + score, s);
         }
         // One hand bought (-10); the human met a bid higher than every other: score and 20 more.
         Assert.Equal(6, CL.p1.tricks_won);
         Assert.Equal(100 - 10 + 42 + 20, PlayerPrefs.GetInt("Total_Coins"));
+        Assert.Contains("Toast: +20 coins", s);
         Assert.Contains("PlayAgain", s);
         Assert.Equal(1, PlayerPrefs.GetInt("TotalGames"));
         Assert.Equal(1, PlayerPrefs.GetInt("WinGames"));
@@ -242,11 +243,11 @@ public class JobTests
         Game(1, "click Hands 3", "click Bid 4");
         Play();
         int total = Save.Player1Score;
-        Press("NextHand");
+        string s = Run("click NextHand");
         Assert.Equal(2, LevelGridScript.rechedLevelNumber);
-        Assert.Equal("level 2", GP.LevelNumberText.text);
+        Assert.Contains("LevelNumber: level 2", s);
         Assert.True(GameObject.Find("LevelCompleteAnimation").GetComponent<Animator>().GetBool("panelIn"));
-        string s = Run("wait 5");
+        s = Run("wait 5");
         Assert.Equal(2, Save.i);
         Assert.Equal(total, Save.Player1Score);
         Assert.Contains("BidPass", s);
@@ -254,7 +255,7 @@ public class JobTests
 
         Run("click Bid 4");
         Play();
-        Run("click NextHand", "click Bid 4");
+        Run("click NextHand", "wait 3", "click Bid 4");
         Play();
         Assert.Contains("PlayAgain", Host.Screen());
         Assert.Equal(0, Save.Player1Score);
@@ -277,7 +278,7 @@ public class JobTests
         Assert.Equal(0f, Time.timeScale);
         Assert.Contains("PauseOrEnd: Paused", s);
         Assert.Empty(Cards(Run("wait 3"), "table"));
-        s = Run("click Resume");
+        s = Run("click Resume", "wait 1.5");
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(3, Cards(s, "table").Length);
 
@@ -293,21 +294,32 @@ public class JobTests
         Assert.Equal(13, Cards(Run("click Mode 1"), "hand").Length);
     }
 
-    [Fact]
-    public void J14_Redeal_TheDealRunsAgainAndTheHumanLeads()
+    [Theory]
+    [InlineData(1, "click Bid 13")]
+    [InlineData(2, "click Auction 13|click Trump 1")]
+    [InlineData(3, "click Pair 13|click Trump 1")]
+    public void J14_Redeal_OfferedAtTheHumansFirstLead_TheDealRunsAgainAndTheHumanLeads(int mode, string bidding)
     {
         Host.Start(1, null);
-        Game(1, "click Hands 1", "click Bid 13");
-        foreach (Transform card in Row(CL.player1Hand1, CL.player1Hand2))
-            card.GetComponent<MyPlayer>().enableCard = false;
+        string s = Game(mode);
+        foreach (string c in ("click Hands 1|" + bidding).Split('|'))
+        {
+            Assert.DoesNotContain("Redeal", s);
+            s = Run(c, "wait 1.5");
+        }
+        Assert.Contains("Redeal", s);
         Press("Redeal");
         Engine.Frame(1 / 30f);
         Assert.Empty(Cards(Host.Screen(), "hand"));
-        string s = Run("wait 3");
+        // No card is played while the deal runs again.
+        Run("tap 4");
+        Assert.Equal(13, CL.p1.cards.Count);
+        s = Run("wait 3");
         Assert.Equal(13, Cards(s, "hand").Length);
         Assert.Contains(Cards(s, "hand"), c => c.EndsWith("*"));
-        Run("tap 1");
+        Assert.DoesNotContain("Redeal", Run("tap 4"));
         Assert.Equal(12, CL.p1.cards.Count);
+        Assert.Equal(mode == 3, Shown("P3Hand 1"));
     }
 
     [Fact]
@@ -348,6 +360,7 @@ public class JobTests
 
         Run("click Options");
         Assert.True(Muted);
+        Assert.Equal(0, PlayerPrefs.GetInt("audio"));
         Run("click Options");
         Assert.False(Muted);
         Run("click audioOffKr");
@@ -366,15 +379,20 @@ public class JobTests
             new[] { "Multiplayer_Rooms", "Multiplayer_Rooms_Popup" }, new[] { "PlayWithFriends_Temp_popup", "Friends_Temp_popup" },
             new[] { "GameRooms_Temp_popup", "GameRooms_temp_popup" } })
         {
-            Press(p[0]);
-            Engine.Frame(1 / 30f);
+            Run("click " + p[0]);
             if (p[1] == null)
                 continue;
             Assert.True(Shown(p[1]), p[1]);
-            Run("wait 3");
+            Run("wait 1.5");
             Assert.False(Shown(p[1]), p[1]);
         }
         Assert.True(Shown("When_Logged_in") && Shown("top_bar_popup") && !Shown("When_not_logged_in"));
+        Assert.Contains("Select_Partner_Title", Run("click Multiplayer_Rooms", "click New_Delhi", "click Create_Game", "click Select_Partner"));
+        Run("click Back_from_Select_Player");
+        Assert.True(Shown("Multiplayer_menu") && !Shown("Select_player_popup"));
+        Run("click Multiplayer_Rooms", "click New_Delhi", "click Join_Game");
+        Assert.Equal("Start", Engine.SceneName);
+        Assert.False(Shown("Join_or_Create_popup"));
         Run("click Back_From_Multiplayer");
         Assert.True(Shown("Main_Menu") && !Shown("Multiplayer_menu"));
         Run("click Exit");

@@ -88,6 +88,7 @@ public class RuleTests
         Run(bidding.Split('|'));
         int leader = CL.BiggestGreater;
         Play(CheckLegal);
+        Run("wait 1.5");
         CheckTricks(leader);
     }
 
@@ -114,10 +115,10 @@ public class RuleTests
     }
 
     [Theory]
-    // mode 1: bid met keeps the trick score; short: -bid (seats 1, 2), -10 x bid (3, 4); bid 0: +50 without tricks, -50 with.
-    [InlineData(1, new[] { 3, 5, 2, 0 }, new[] { 4, 1, 1, 7 }, new[] { 31, 10, 10, 7 }, new[] { 31, -5, -20, -50 })]
+    // mode 1: bid met keeps the trick score; short: -10 x bid; bid 0: +50 without tricks, -50 with.
+    [InlineData(1, new[] { 3, 5, 2, 0 }, new[] { 4, 1, 1, 7 }, new[] { 31, 10, 10, 7 }, new[] { 31, -50, -20, -50 })]
     [InlineData(1, new[] { 0, 1, 0, 4 }, new[] { 0, 1, 8, 4 }, new[] { 0, 10, 8, 40 }, new[] { 50, 10, -50, 40 })]
-    [InlineData(1, new[] { 5, 0, 0, 3 }, new[] { 2, 0, 6, 1 }, new[] { 20, 0, 6, 10 }, new[] { -5, 50, -50, -30 })]
+    [InlineData(1, new[] { 5, 0, 0, 3 }, new[] { 2, 0, 6, 1 }, new[] { 20, 0, 6, 10 }, new[] { -50, 50, -50, -30 })]
     // mode 2: tricks, or -bid when short; bid 0 without tricks: minus the lowest score.
     [InlineData(2, new[] { 7, 0, 0, 0 }, new[] { 8, 3, 2, 0 }, new[] { 8, 3, 2, 0 }, new[] { 8, 3, 2, 0 })]
     [InlineData(2, new[] { 0, 7, 0, 0 }, new[] { 3, 5, 3, 2 }, new[] { 3, 5, 3, 2 }, new[] { 3, -7, 3, 2 })]
