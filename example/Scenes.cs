@@ -223,8 +223,8 @@ public static class Scenes
         sc.Games_Lost = Txt("Games_Lost", sc.Stats_Popup);
         sc.stats = Img("StatsImage", sc.Stats_Popup);
         Btn("showStats", sc.Stats_Popup, sc.showStats);
-        sc.HowToback = Btn("HowToBack", sc.Stats_Popup, sc.HowToBack);
         sc.How_to_play_Popup = Popup(canvas, "How_to_play_Popup", "How to play");
+        sc.HowToback = Btn("HowToBack", sc.How_to_play_Popup, sc.HowToBack);
         sc.Collect_Coins_Popup = Popup(canvas, "Collect_Coins_Popup", "Collect coins");
         sc.Shop_popup = Popup(canvas, "Shop_popup", "Shop");
         sc.Coins_popup = Popup(canvas, "Coins_popup", "Coins");

@@ -852,7 +852,9 @@ public class CardsLogic : MonoBehaviour {
 							}
 						}
 					}
-					gameplayObj.tricks_count [1].text = player2Bid.ToString ();
+					// After the fourth bid CalculateLargestBidder has written the labels.
+					if (bidNo != 4)
+						gameplayObj.tricks_count [1].text = player2Bid.ToString ();
 				}
 			
 				//------------ Here the check for PASS on bids begins -------
@@ -884,7 +886,8 @@ public class CardsLogic : MonoBehaviour {
 						CalculateLargestBidder ();
 					}
 				}
-				gameplayObj.tricks_count [2].text = player3Bid.ToString ();
+				if (bidNo != 4)
+					gameplayObj.tricks_count [2].text = player3Bid.ToString ();
 				//------------ Here the check for PASS on bids begins -------
 				if (player3Bid == 0) {
 					P3PassText.SetActive (true);
@@ -914,7 +917,8 @@ public class CardsLogic : MonoBehaviour {
 						CalculateLargestBidder ();
 					}
 				}
-				gameplayObj.tricks_count [3].text = player4Bid.ToString ();
+				if (bidNo != 4)
+					gameplayObj.tricks_count [3].text = player4Bid.ToString ();
 				//------------ Here the check for PASS on bids begins -------
 				if (player4Bid == 0) {
 					P4PassText.SetActive (true);

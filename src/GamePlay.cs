@@ -1147,10 +1147,10 @@ public class GamePlay : MonoBehaviour
            Debug.Log("coins = "+GlobleVariables.Instance.Coins);
         if(LevelGridScript.rechedLevelNumber>6)
         {
-            // The division is done in int before it is converted to float, so the result is
-            // truncated. For example, 17500 coins gives (17500 - 7000) / 5000 = 2, so two levels
-            // are added.
-            int numberOfLevelsToBeMade=GlobleVariables.Instance.Coins-7000;
+            // One level for every 5000 coins over 7000, less the levels past 7 already reached.
+            // The division is done in int, so the result is truncated. For example, 17500 coins at
+            // level 7 gives (17500 - 7000) / 5000 = 2 levels, and at level 8 gives 1.
+            int numberOfLevelsToBeMade=GlobleVariables.Instance.Coins-7000-(LevelGridScript.rechedLevelNumber-7)*5000;
             float numb_float=numberOfLevelsToBeMade/5000;
             int n=(int)numb_float;
             Debug.Log("n = "+n);
@@ -1173,7 +1173,7 @@ public class GamePlay : MonoBehaviour
                         {
                             GameObject inst=Instantiate(prefabObject);
                             Level levelObject=inst.GetComponent<Level>();
-                            levelObject.LevelNumber= LevelGridScript.lastLevelNumber+1;
+                            levelObject.LevelNumber= LevelGridScript.rechedLevelNumber+1;
                             LevelGridScript.lastLevelNumber=levelObject.LevelNumber;
                             // Each new level's cost rises by 5000 for every level reached. With
                             // rechedLevelNumber at 7, the cost is 7000 + 8 × 5000 = 47000.
@@ -1769,7 +1769,8 @@ public class GamePlay : MonoBehaviour
              total_trick_count_321 = total_trick_count;
              SetCardAtPosition();
         }
-        myTurnTempForLayerSetting = myTurn + 1;
+        // SetCardAtPosition has already counted this card in myTurn.
+        myTurnTempForLayerSetting = myTurn;
         SetLayerofCard();
 
         cardsLogicObj.p4.ClubCount = 0;

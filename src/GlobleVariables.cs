@@ -29,7 +29,11 @@ public class GlobleVariables : MonoBehaviour
     private void OnEnable()
     {
 
-        CoinText.text = Coins.ToString();
+        string coins = Coins.ToString();
+        if (CoinText != null)
+        {
+            CoinText.text = coins;
+        }
       
 
     }

@@ -24,6 +24,7 @@ public class Googlemobileadsmanager : MonoBehaviour {
 
     public static Googlemobileadsmanager googleAdsMangerInstance;
     public int i=0;
+    bool isInterstitialRequested;
     private void Awake()
     {
         // Clears this key on every launch.
@@ -38,7 +39,7 @@ public class Googlemobileadsmanager : MonoBehaviour {
         IsEnableAdvertisement = true;
 
         // The rewarded video object is a shared singleton, so the handlers added in Start stay
-        // attached to it.
+        // attached to it until OnDestroy.
         this.rewardBasedVideo = RewardBasedVideoAd.Instance;
 
         RequestRewardedVideo();
@@ -75,13 +76,24 @@ public class Googlemobileadsmanager : MonoBehaviour {
 
     private void OnrtimeShowAds() {
         // An unset "dummy" key reads as 0, so this shows an interstitial once per install and then
-        // records 123 so it never repeats.
-        if (PlayerPrefs.GetInt("dummy") == 0)
+        // records 123 so it never repeats. Called from Start and again when an interstitial has
+        // loaded, so the first one shows once it is ready; 123 is recorded before it shows.
+        if (PlayerPrefs.GetInt("dummy") == 0 && interstitial.IsLoaded())
         {
-            // Called right after the load request in Start, so the ad may not be ready yet.
-            interstitial.Show();
             PlayerPrefs.SetInt("dummy", 123);
+            interstitial.Show();
         }
+    }
+
+    // The rewarded video object outlives this manager, so its handlers are taken off here.
+    private void OnDestroy()
+    {
+        rewardBasedVideo.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
+        rewardBasedVideo.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo.OnAdOpening -= this.HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
     }
 
     // Update is called once per frame
@@ -175,6 +187,8 @@ public class Googlemobileadsmanager : MonoBehaviour {
             // object.
             string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
             
+            if (interstitial != null)
+                interstitial.Destroy();
             interstitial = new InterstitialAd(adUnitId);
             
             // Called when an ad request has successfully loaded.
@@ -248,11 +262,12 @@ public class Googlemobileadsmanager : MonoBehaviour {
                 interstitial.Show();
                 Debug.Log("ShowInterstitial ************************************************************");
             }
-            else
+            else if (!isInterstitialRequested)
             {
+                // One request and one retry at a time: the flag is cleared when that request has
+                // loaded or failed, so a retry finding it still loading leaves it be.
+                isInterstitialRequested = true;
                 RequestInterstitial();
-                // Retries after 5 seconds; while nothing loads and ads stay on, every retry starts
-                // another request and another wait.
                 StartCoroutine(waiter());
             }
         }
@@ -469,10 +484,13 @@ public class Googlemobileadsmanager : MonoBehaviour {
 
     public void HandleInterstitialLoaded(object sender, EventArgs args)
     {
+        isInterstitialRequested = false;
+        OnrtimeShowAds();
     }
 
     public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
+        isInterstitialRequested = false;
     }
 
     public void HandleInterstitialOpened(object sender, EventArgs args)

@@ -29,8 +29,8 @@ public class Player
     }
 
     /// <summary>
-    /// Adds each card to the count of its suit code: 1 Club, 2 Diamond, 3 Spades, 4 Heart. The
-    /// callers zero the counts around it.
+    /// Adds each card to the count of its suit code 1 to 4, named as GamePlay names the codes (3
+    /// Spades, 4 Heart); the deck deals Hearts as 3 and Spades as 4. The callers zero the counts.
     /// </summary>
     public void suitCardCalculator()
     {

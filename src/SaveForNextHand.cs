@@ -29,6 +29,7 @@ public class SaveForNextHand : MonoBehaviour
     public Camera camera;
     public GameObject setting_gameobject;
     private bool setting = true;
+    private bool info = true;
     public Sprite sound_on;
     public Sprite sound_off;
     public Sprite sound_on2;
@@ -286,8 +287,8 @@ public class SaveForNextHand : MonoBehaviour
     }
 
     /// <summary>
-    /// Compares times of day only, with no date, so a gap over midnight makes diffTime negative.
-    /// For example, 01:00:00 minus 23:00:00 gives -79200.
+    /// Compares times of day only, with no date, so a gap over midnight is taken as the next day.
+    /// For example, 01:00:00 after 23:00:00 gives 7200. Whole days in between are not counted.
     /// </summary>
     void CheckForEveryDayCheck()
     {
@@ -318,6 +319,8 @@ public class SaveForNextHand : MonoBehaviour
         int totalTime;
         int diffTime = 0;
         diffTime = currentTimeInSeconds - lastTimeInSeconds;
+        if (diffTime < 0)
+            diffTime += 24 * 60 * 60;
         Debug.Log("diff Time In Seconds = " + diffTime);
 
         // Splits the gap into hours, then minutes (Sec), then seconds (Min); the names are
@@ -405,8 +408,7 @@ public class SaveForNextHand : MonoBehaviour
     }
 
     /// <summary>
-    /// Audio_Manager and Info share one flag, so opening one panel flips the state the other one
-    /// will use.
+    /// Audio_Manager and Info each keep their own flag, so each panel is shown and hidden in turn.
     /// </summary>
     public void Audio_Manager()
     {
@@ -416,8 +418,8 @@ public class SaveForNextHand : MonoBehaviour
 
     public void Info()
     {
-        info_gameobject.SetActive(setting);
-        setting = !setting;
+        info_gameobject.SetActive(info);
+        info = !info;
     }
 
     public void Sound_Manipulation()

@@ -181,7 +181,7 @@ public class SceneChanging : MonoBehaviour
     public void HowToBack()
 	{
         Debug.Log("How to back function called");
-        Stats_Popup.SetActive(false);
+        How_to_play_Popup.SetActive(false);
         single_player_button.gameObject.SetActive(true);
         multi_player_button.gameObject.SetActive(true);
         stats_button.gameObject.SetActive(true);

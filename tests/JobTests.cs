@@ -61,8 +61,8 @@ public class JobTests
         Assert.Contains("SpeedText: High Speed", s);
         Assert.DoesNotContain("High,", s);
         Assert.Equal(3, PlayerPrefs.GetInt("Speed"));
-        Assert.DoesNotContain("SpeedText", Run("click SettingsClose"));
         Assert.Contains("InfoText", Run("click Info"));
+        Assert.DoesNotContain("SpeedText", Run("click SettingsClose"));
         Assert.DoesNotContain("InfoText", Run("click InfoClose"));
 
         Assert.Contains("Level page 2", Run("click LevelNext"));
@@ -355,8 +355,10 @@ public class JobTests
         Assert.Contains("total_games: 5", s);
         Assert.Contains("Games_won: 3", s);
         Assert.Contains("Games_Lost: 2", s);
-        Assert.DoesNotContain("total_games", Run("click HowToBack"));
         Assert.Contains("How to play", Run("click HowToPlay"));
+        s = Run("click HowToBack");
+        Assert.DoesNotContain("How to play", s);
+        Assert.Contains("total_games", s);
 
         Run("click Options");
         Assert.True(Muted);

@@ -173,6 +173,8 @@ public class RuleTests
     [InlineData(7, 11999, 7)]
     [InlineData(7, 12000, 8)]
     [InlineData(7, 17000, 9)]
+    [InlineData(8, 12000, 8)]   // a level made at an earlier hand is not made again
+    [InlineData(8, 17000, 9)]
     public void CheckForLevelCompletion_Thresholds(int reached, int coins, int expected)
     {
         Host.Start(1, null);
@@ -181,7 +183,7 @@ public class RuleTests
         PlayerPrefs.SetInt("Total_Coins", coins);
         GP.CheckForLevelCompletion();
         Assert.Equal(expected, LevelGridScript.rechedLevelNumber);
-        Assert.Equal(Math.Max(7, expected), GameObject.Find("Grid").transform.childCount);
+        Assert.Equal(7 + Math.Max(0, expected - Math.Max(7, reached)), GameObject.Find("Grid").transform.childCount);
         if (expected > reached)
             Assert.Equal("level " + expected, GP.LevelNumberText.text);
     }
