@@ -212,10 +212,10 @@ namespace UnityEngine
             List<GameObject> tree = Subtree(go);
             foreach (GameObject o in tree)
                 foreach (Component c in o.components.ToArray())
+                {
                     if (c.isOn && !c.destroyed) { c.isOn = false; c.EngineOff(); }
-            foreach (GameObject o in tree)
-                foreach (Component c in o.components.ToArray())
                     if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed) CallByName(mb, "OnDestroy");
+                }
             foreach (GameObject o in tree)
             {
                 o.destroyed = true;
